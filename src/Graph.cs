@@ -30,12 +30,10 @@ public class Graph : MonoBehaviour
 			bars [i] = (Instantiate (barTransform) as Transform).GetComponent<Bar> ();
 			bars [i].transform.parent = transform;
 			bars [i].init (System.Convert.ToSingle (values [0]), System.Convert.ToSingle (values [1]));
-			Vector3 p;
-			p = bars [i].transform.localPosition;
+			Vector3 p = bars [i].transform.localPosition;
 			p.x = i * barWidth;
 			bars [i].transform.localPosition = p;
-			Vector3 s;
-			s = bars [i].transform.localScale;
+			Vector3 s = bars [i].transform.localScale;
 			s.x = barWidth;
 			bars [i].transform.localScale = s;
 			i++;
